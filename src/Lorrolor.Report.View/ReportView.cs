@@ -28,6 +28,12 @@ namespace Lorrolor.Report.View
         public ReportView()
         {
             Controls.Add(Grid);
+            // Mono's DataGridView does not copy the selected cells on Ctrl+C as .NET's does.
+            Grid.KeyDown += (s, e) =>
+            {
+                if (e.Control && e.KeyCode == Keys.C)
+                    Clipboard.SetDataObject(Grid.GetClipboardContent());
+            };
         }
 
         public DataTable Table => (DataTable)Grid.DataSource;
