@@ -72,10 +72,12 @@ namespace MutiFundReport.Tests
                 Assert.Equal(new[] { "基金资产净值表" }, tabs.TabPages.Cast<TabPage>().Select(t => t.Text));
 
                 Ui.Query(view, "2026-11-30", 0, 1);
-                tabs.SelectedIndex = 0;
+                tabs.SelectedIndex = 1;
+                Ui.Report(view, 1).Grid.Focus(); // a cell clicked before the tab is right-clicked
                 close.PerformClick();
-                Assert.Equal(new[] { "货币市场基金" }, tabs.TabPages.Cast<TabPage>().Select(t => t.Text));
-                Assert.Equal(Fund2, Ui.Rows(view, 0));
+                Assert.Equal(new[] { "稳健成长基金" }, tabs.TabPages.Cast<TabPage>().Select(t => t.Text));
+                Assert.Equal(Fund1, Ui.Rows(view, 0));
+                Ui.Report(view, 0).Grid.Focus();
                 close.PerformClick();
                 Assert.Equal(new[] { "基金资产净值表" }, tabs.TabPages.Cast<TabPage>().Select(t => t.Text));
                 Assert.Equal("", Ui.Rows(view, 0));

@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 using System.IO;
 using System.Windows.Forms;
@@ -34,6 +35,27 @@ namespace Lorrolor.Report.View
                 if (e.Control && e.KeyCode == Keys.C)
                     Clipboard.SetDataObject(Grid.GetClipboardContent());
             };
+        }
+
+        /// <summary>
+        /// Mono's TabControl fails when the selected last tab is removed while the focus is in it,
+        /// so the focus leaves the tabs as this view's tab goes.
+        /// </summary>
+        protected override void OnParentChanged(EventArgs e)
+        {
+            base.OnParentChanged(e);
+            if (Parent?.Parent is TabControl tabs)
+                tabs.ControlRemoved += tabs_ControlRemoved;
+        }
+
+        private void tabs_ControlRemoved(object sender, ControlEventArgs e)
+        {
+            var tabs = (Control)sender;
+            if (e.Control != Parent)
+                return;
+            tabs.ControlRemoved -= tabs_ControlRemoved;
+            if (ContainsFocus)
+                tabs.FindForm().SelectNextControl(tabs, true, true, true, true);
         }
 
         public DataTable Table => (DataTable)Grid.DataSource;
