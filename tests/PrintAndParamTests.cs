@@ -4,6 +4,7 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Lorrolor.Common.Core;
+using Lorrolor.Report.MutiFundReport;
 using Lorrolor.Report.View;
 using Xunit;
 
@@ -50,10 +51,21 @@ namespace MutiFundReport.Tests
             }
         }
 
-        static string[] Values(FormParamSet dialog)
+        /// <summary>
+        /// Clicks 参数设置, notes what the dialog lists, sets one row's value and clicks OK or Cancel.
+        /// </summary>
+        static string[] SetParam(MutiFundReportView view, int row, string value, bool ok)
         {
-            return dialog.Controls.OfType<DataGridView>().Single().Rows.Cast<DataGridViewRow>()
-                .Select(r => r.Cells["账套"].Value + ":" + r.Cells["参数"].Value + "=" + r.Cells["值"].Value).ToArray();
+            string[] shown = null;
+            Ui.OnDialog<FormParamSet>(dialog =>
+            {
+                var grid = dialog.Controls.OfType<DataGridView>().Single();
+                shown = grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["账套"].Value + ":" + r.Cells["参数"].Value + "=" + r.Cells["值"].Value).ToArray();
+                grid.Rows[row].Cells["值"].Value = value;
+                (ok ? dialog.AcceptButton : dialog.CancelButton).PerformClick();
+            });
+            Ui.Get<ToolStripButton>(view, "tbtn_setparam").PerformClick();
+            return shown;
         }
 
         [Fact]
@@ -63,30 +75,14 @@ namespace MutiFundReport.Tests
             {
                 try
                 {
-                    var setParam = Ui.Get<ToolStripButton>(view, "tbtn_setparam");
                     Ui.Funds(view).SetItemChecked(0, true);
                     Ui.Funds(view).SetItemChecked(1, true);
-                    string[] shown = null;
-                    Ui.OnDialog<FormParamSet>(dialog =>
-                    {
-                        shown = Values(dialog);
-                        dialog.Controls.OfType<DataGridView>().Single().Rows[0].Cells["值"].Value = "10000";
-                        dialog.AcceptButton.PerformClick();
-                    });
-                    setParam.PerformClick();
-                    Assert.Equal(new[] { "稳健成长基金:金额单位=1", "货币市场基金:金额单位=1" }, shown);
+                    Assert.Equal(new[] { "稳健成长基金:金额单位=1", "货币市场基金:金额单位=1" }, SetParam(view, 0, "10000", true));
                     Ui.Query(view, "2026-11-30", 0, 1);
                     Assert.Equal("资产合计=12500;负债合计=500;资产净值=12000", Ui.Rows(view, 0));
                     Assert.Equal("资产合计=80000000;负债合计=2000000;资产净值=78000000", Ui.Rows(view, 1));
 
-                    Ui.OnDialog<FormParamSet>(dialog =>
-                    {
-                        shown = Values(dialog);
-                        dialog.Controls.OfType<DataGridView>().Single().Rows[1].Cells["值"].Value = "100";
-                        dialog.CancelButton.PerformClick();
-                    });
-                    setParam.PerformClick();
-                    Assert.Equal(new[] { "稳健成长基金:金额单位=10000", "货币市场基金:金额单位=1" }, shown);
+                    Assert.Equal(new[] { "稳健成长基金:金额单位=10000", "货币市场基金:金额单位=1" }, SetParam(view, 1, "100", false));
                     Ui.Query(view, "2026-11-30", 0, 1);
                     Assert.Equal("资产合计=80000000;负债合计=2000000;资产净值=78000000", Ui.Rows(view, 1));
                 }
