@@ -111,6 +111,7 @@ namespace Lorrolor.Report.MutiFundReport
             _reports[0].Select();
             FormParamSet fs = new FormParamSet(reportCode, _queryparams.GetFundID(), PluginID);
             fs.ShowDialog();
+            fs.Dispose();
         }
 
         private ReportView CurReport
@@ -317,10 +318,10 @@ namespace Lorrolor.Report.MutiFundReport
                         }
                         catch (Exception ex)
                         {
-                            // The exception is swallowed so the remaining funds still load. The
-                            // title text also makes this tab count as the template tab for closing
-                            // and export naming.
+                            // The error is shown and the remaining funds still load. The title
+                            // text also makes this tab count as the template tab for closing.
                             tabReports.TabPages[i].Text = _reports[i].QueryData.reportTitle;
+                            MessageBox.Show(ex.Message, "提醒", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         }
                         finally
                         {
@@ -373,7 +374,8 @@ namespace Lorrolor.Report.MutiFundReport
                 int X = e.Bounds.X + e.Bounds.Width / 2;
                 // The extra 2 pixels nudge the centred text down inside the 18-pixel-high tab.
                 int Y = e.Bounds.Y + e.Bounds.Height / 2 + 2;
-                e.Graphics.DrawString(tc.TabPages[e.Index].Text, font, new SolidBrush(Color.Black), X, Y, stringFormat);
+                e.Graphics.DrawString(tc.TabPages[e.Index].Text, font, Brushes.Black, X, Y, stringFormat);
+                stringFormat.Dispose();
             }
         }
         private void MutiFundReportView_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
