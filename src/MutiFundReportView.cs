@@ -30,7 +30,7 @@ namespace Lorrolor.Report.MutiFundReport
         /// </summary>
         string firstFile = string.Empty;
         /// <summary>
-        /// Left empty. The tabs are built by LoadReorpt once the plugin parameters supply
+        /// Left empty. The tabs are built by LoadReport once the plugin parameters supply
         /// reportCode.
         /// </summary>
         protected override void LoadDefaultReport()
@@ -61,14 +61,14 @@ namespace Lorrolor.Report.MutiFundReport
                         tbtn_setparam.Enabled = !paramValueArray[4].Equals('0');
                     }
                 }
-                // Must run before LoadReorpt, which reads the fund list from _queryparams.
+                // Must run before LoadReport, which reads the fund list from _queryparams.
                 _queryparams = new ReportQueryParams(panel_queryparam, reportCode, PluginID);
-                LoadReorpt();
+                LoadReport();
             }
             if (bntQueryData.CanFocus)
                 bntQueryData.Focus();
         }
-        private void LoadReorpt()
+        private void LoadReport()
         {
             panel_title.Dock = DockStyle.None;
             panel_title.Top = 100;
@@ -344,7 +344,7 @@ namespace Lorrolor.Report.MutiFundReport
                 // CurReport and printing.
                 if (_reports.Count <= 0)
                 {
-                    LoadReorpt();
+                    LoadReport();
                 }
                 bntQueryData.Enabled = true;
             }
