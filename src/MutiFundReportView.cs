@@ -237,7 +237,7 @@ namespace Lorrolor.Report.MutiFundReport
                 {
                     var newParams = new List<Param>();
                     Param param = null;
-                    string[] funcTexts = null;
+                    string[] fundTexts = null;
                     // Every parameter except fund_id is passed through as is. param is set only
                     // when paramList holds a fund_id entry, which the loading loop relies on.
                     foreach (Param p in _queryparams.paramList)
@@ -248,7 +248,7 @@ namespace Lorrolor.Report.MutiFundReport
                             newParams.Add(param);
                             // Display texts line up by position with fundIds. With ids "3,7" and
                             // text "A", the tabs read "A" and "7".
-                            funcTexts = p.Text.Split(',');
+                            fundTexts = p.Text.Split(',');
                             param.Key = "fund_id";
                         }
                         else
@@ -269,9 +269,9 @@ namespace Lorrolor.Report.MutiFundReport
                         // setting its Value and Text here changes what QueryData receives for this
                         // fund.
                         param.Value = fundIds[i];
-                        if (i < funcTexts.Count())
+                        if (i < fundTexts.Count())
                         {
-                            param.Text = funcTexts[i];
+                            param.Text = fundTexts[i];
                         }
                         else
                         {
