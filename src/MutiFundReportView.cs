@@ -201,7 +201,6 @@ namespace Lorrolor.Report.MutiFundReport
             // Disabled so a second click cannot start while the query runs. The finally block
             // always re-enables it.
             bntQueryData.Enabled = false;
-            string paramValue = string.Empty;
             try
             {
 
@@ -277,7 +276,6 @@ namespace Lorrolor.Report.MutiFundReport
                         {
                             param.Text = param.Value;
                         }
-                        paramValue = param.Value;
                         if (i < _reports.Count)
                         {
                             tabReports.TabPages[i].Text = param.Text;
@@ -440,7 +438,6 @@ namespace Lorrolor.Report.MutiFundReport
                 {
                     for (int i = 0; i < this.tabReports.TabPages.Count; i++)
                     {
-                        MyTag myTag = (MyTag)_reports[i].Tag;
                         // Template and failed tabs are named by report title and fund tabs by
                         // ExcelDefaultFile, each with ".xlsx" in the chosen folder.
                         if (tabReports.TabPages[i].Text == _reports[i].QueryData.reportTitle)
